@@ -32,7 +32,7 @@ namespace PluginSample
 
             if (result.ContainsKey("翻译标签"))
             {
-               string[] newName = result["翻译标签"].ToString().Split(new char[] { ',' });
+               string[] newName = result["翻译标签"].Split(new char[] { ',' });
                 foreach (var item in newName)
                 {
                     if (result.ContainsKey(item.Trim()))
@@ -43,7 +43,7 @@ namespace PluginSample
             }
             if (result.ContainsKey("翻译方向"))
             {
-                string fangxiang = result["翻译方向"].ToString();
+                string fangxiang = result["翻译方向"];
                 if (fangxiang.IndexOf('>') > 0)
                 {
                     string[] str = fangxiang.Split(new char[]{'>'});
