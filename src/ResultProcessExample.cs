@@ -32,8 +32,7 @@ namespace PluginSample
 
             if (result.ContainsKey("翻译标签"))
             {
-               string[] newName = result["翻译标签"].Split(new char[] { ',' });
-                foreach (var item in newName)
+                foreach (var item in result["翻译标签"].Split(new char[] { ',' }))
                 {
                     if (result.ContainsKey(item.Trim()))
                     {
@@ -46,8 +45,7 @@ namespace PluginSample
                 string fangxiang = result["翻译方向"];
                 if (fangxiang.IndexOf('>') > 0)
                 {
-                    string[] str = fangxiang.Split(new char[]{'>'});
-                    fanyifangxiang = new List<string>(str);
+                    fanyifangxiang = new List<string>(fangxiang.Split(new char[]{'>'}));
                 }
             }
 
